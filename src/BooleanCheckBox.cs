@@ -94,9 +94,7 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
         /// </summary>
         private void BooleanCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
-            var boolCheckbox = (CheckBox)sender;
-
-            ParameterFilter.Value = boolCheckbox.Checked;
+            ParameterFilter.Value = Checked;
         }
 
         #endregion

@@ -113,13 +113,9 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
 
         private void ValidationTextBox_TextChanged(object sender, System.EventArgs e)
         {
-            var txt = sender as ValidationTextBox;
-            if (txt != null)
-            {
-                // Goes through the ParameterFilter getter, so the partner box's text decides which
-                // filter receives the value.
-                ParameterFilter.Value = txt.Text;
-            }
+            // Goes through the ParameterFilter getter, so the partner box's text decides which
+            // filter receives the value.
+            ParameterFilter.Value = Text;
         }
 
         #endregion
