@@ -151,8 +151,8 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
 
         private void AllowOnlyNumeric(KeyPressEventArgs e)
         {
-            // Backspace (char 8) is kept so a digits-only box can still delete.
-            if (!(e.KeyChar == (char)8 || char.IsDigit(e.KeyChar)))
+            // Backspace is kept so a digits-only box can still delete.
+            if (!(e.KeyChar == (char)Keys.Back || char.IsDigit(e.KeyChar)))
             {
                 e.Handled = true;
             }
@@ -167,7 +167,7 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
                 e.Handled = true;
                 return;
             }
-            if (char.IsDigit(ch) || ch == (char)8 || ch == '.')
+            if (char.IsDigit(ch) || ch == (char)Keys.Back || ch == '.')
                 return;
 
             // A comma becomes '.', so typing "3,5" yields "3.5". It is dropped if a point is

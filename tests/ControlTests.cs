@@ -88,7 +88,7 @@ namespace IXVANOR.Cam.GenericCamUI.Tests
 
             textBox.ValidationType = EValidationType.Numeric;
             Assert.False(Press(textBox, '7').Handled);
-            Assert.False(Press(textBox, (char)8).Handled);
+            Assert.False(Press(textBox, (char)Keys.Back).Handled);
             Assert.True(Press(textBox, 'a').Handled);
 
             textBox.ValidationType = EValidationType.Decimal;
