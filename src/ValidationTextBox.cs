@@ -18,7 +18,7 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
         private readonly ParameterFilter _alternativeParameterFilter;
         private ParameterFilter _parameterFilter;
 
-        private EValidationType _inputType;
+        private EValidationType _validationType;
 
         #endregion
 
@@ -127,8 +127,8 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
         [Description("The type for validation input")]
         public EValidationType ValidationType
         {
-            get { return _inputType; }
-            set { _inputType = value; }
+            get { return _validationType; }
+            set { _validationType = value; }
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
